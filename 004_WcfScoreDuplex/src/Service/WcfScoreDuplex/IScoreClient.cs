@@ -1,0 +1,11 @@
+namespace WcfScoreDuplex
+{
+    using System.ServiceModel;
+
+    [ServiceContract]
+    public interface IScoreClient
+    {
+        [OperationContract(IsOneWay = true)]
+        void ScoreUpdate(string score);
+    }
+}

@@ -1,0 +1,11 @@
+namespace Xaml09
+{
+  public partial class MainPage : System.Windows.Controls.UserControl
+  {
+    // constructor
+    public MainPage()
+    {
+      InitializeComponent();
+    }
+  }
+}

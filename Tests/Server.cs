@@ -1,0 +1,48 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.ServiceModel.Configuration;
+using System.Threading;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+
+namespace Tests
+{
+    // Starts the server (Web.exe with its own config) for the tests, as the README's command does.
+    [TestClass]
+    public static class Server
+    {
+        static Process server;
+        static string config;
+
+        [AssemblyInitialize]
+        public static void Start(TestContext context)
+        {
+            var exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Web.exe");
+            config = File.ReadAllText(exe + ".config");
+            server = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+            string line;
+            while ((line = server.StandardOutput.ReadLine()) != null && !line.StartsWith("Server started"))
+                Console.WriteLine(line);
+            Assert.IsNotNull(line, "the server did not start");
+        }
+
+        [AssemblyCleanup]
+        public static void Stop()
+        {
+            server.Kill();
+        }
+
+        public static string Address(string path)
+        {
+            var start = config.IndexOf("/" + path + "\"");
+            return config.Substring(config.LastIndexOf('"', start) + 1, start - config.LastIndexOf('"', start) + path.Length);
+        }
+
+        public static void WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 200 && !condition(); i++)
+                Thread.Sleep(100);
+        }
+    }
+}

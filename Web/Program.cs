@@ -22,6 +22,9 @@ namespace Web
                     Console.WriteLine("{0} listens at {1}", service.Name, endpoint.Address);
                 hosts.Add(host);
             }
+            var pages = ConfigurationManager.AppSettings["pages"];
+            Stubs.PageHost.Serve(pages, AppDomain.CurrentDomain.BaseDirectory);
+            Console.WriteLine("Web pages are served at {0}", pages);
             return hosts;
         }
 

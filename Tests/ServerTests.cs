@@ -1,8 +1,11 @@
+extern alias server;
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;
 using System.Threading;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
+using server::OutParamExample.Web;
+using server::WcfScoreDuplex;
 
 namespace Tests
 {
@@ -20,17 +23,17 @@ namespace Tests
         public interface IExampleService
         {
             [OperationContract]
-            string GetSomeData(int Id, out OutParamExample.Web.MyErrorObject myError);
+            string GetSomeData(int Id, out MyErrorObject myError);
         }
 
-        [ServiceContract(Namespace = "Silverlight", Name = "IScoreService", CallbackContract = typeof(WcfScoreDuplex.IScoreClient))]
+        [ServiceContract(Namespace = "Silverlight", Name = "IScoreService", CallbackContract = typeof(IScoreClient))]
         public interface IScoreService
         {
             [OperationContract(IsOneWay = true)]
             void Register();
         }
 
-        class ScoreClient : WcfScoreDuplex.IScoreClient
+        class ScoreClient : IScoreClient
         {
             public readonly List<string> Scores = new List<string>();
             public void ScoreUpdate(string score) { lock (Scores) Scores.Add(score); }
@@ -55,7 +58,7 @@ namespace Tests
         [TestMethod]
         public void GetSomeDataReturnsTheErrorAsOutParameter()
         {
-            OutParamExample.Web.MyErrorObject error;
+            MyErrorObject error;
             Assert.AreEqual("", Open<IExampleService>("ExampleService.svc").GetSomeData(1, out error));
             Assert.AreEqual("A big nasty error", error.Message);
         }

@@ -10,12 +10,6 @@ namespace Chapter17.Web.Models
     using System.ServiceModel.Web;
     using System.Windows;
     using System.Windows.Controls;
-    using System.Windows.Controls.Data;
-    using System.Windows.Controls.Data.DataForm;
-    using System.Windows.Controls.Navigation;
-    using System.Windows.Ink;
-    using System.Windows.Input;
-    using System.Windows.Media.Animation;
     using Chapter17.Web.Models;
     
     

@@ -12,12 +12,6 @@ namespace Chapter17.Web
     using System.ServiceModel.Web;
     using System.Windows;
     using System.Windows.Controls;
-    using System.Windows.Controls.Data;
-    using System.Windows.Controls.Data.DataForm;
-    using System.Windows.Controls.Navigation;
-    using System.Windows.Ink;
-    using System.Windows.Input;
-    using System.Windows.Media.Animation;
     using Chapter17.Web;
     using Chapter17.Web.Resources;
     
@@ -499,5 +493,40 @@ namespace Chapter17.Web
                 this.CreateEntitySet<RegistrationData>(EntitySetOperations.None);
             }
         }
+    }
+    
+    /// <summary>
+    /// The result of creating a user.
+    /// </summary>
+    [DataContract(Namespace="http://schemas.datacontract.org/2004/07/Chapter17.Web")]
+    public enum CreateUserStatus
+    {
+        
+        [EnumMember()]
+        Success = 0,
+        
+        [EnumMember()]
+        InvalidUserName = 1,
+        
+        [EnumMember()]
+        InvalidPassword = 2,
+        
+        [EnumMember()]
+        InvalidQuestion = 3,
+        
+        [EnumMember()]
+        InvalidAnswer = 4,
+        
+        [EnumMember()]
+        InvalidEmail = 5,
+        
+        [EnumMember()]
+        DuplicateUserName = 6,
+        
+        [EnumMember()]
+        DuplicateEmail = 7,
+        
+        [EnumMember()]
+        Failure = 8,
     }
 }

@@ -105,7 +105,8 @@ namespace System.ServiceModel.DomainServices.Hosting
     {
         static DomainServiceHost host;
 
-        // the server: the AppDomain of the program in the client's folder that holds the service, with its config
+        // the server: the ASP.NET application of the folder that holds the server program and its web.config,
+        // with the program and this hosting deployed to its bin folder
         public static DomainServiceHost For(string serviceTypeName)
         {
             lock (typeof(DomainServiceHost))
@@ -114,8 +115,11 @@ namespace System.ServiceModel.DomainServices.Hosting
                 {
                     var folder = AppDomain.CurrentDomain.BaseDirectory;
                     var program = IO.Directory.GetFiles(folder, "*.exe").First(f => Defines(f, serviceTypeName));
-                    var domain = AppDomain.CreateDomain("server", null, new AppDomainSetup { ApplicationBase = folder, ConfigurationFile = program + ".config" });
-                    host = (DomainServiceHost)domain.CreateInstanceAndUnwrap(typeof(DomainServiceHost).Assembly.FullName, typeof(DomainServiceHost).FullName);
+                    IO.Directory.CreateDirectory(IO.Path.Combine(folder, "bin"));
+                    foreach (var file in new[] { typeof(DomainServiceHost).Assembly.Location, program })
+                        IO.File.Copy(file, IO.Path.Combine(folder, "bin", IO.Path.GetFileName(file)), true);
+                    host = (DomainServiceHost)Web.Hosting.ApplicationHost.CreateApplicationHost(typeof(DomainServiceHost), "/", folder);
+                    host.Load(AssemblyName.GetAssemblyName(program).FullName);
                 }
                 return host;
             }
@@ -123,14 +127,18 @@ namespace System.ServiceModel.DomainServices.Hosting
 
         static bool Defines(string file, string typeName)
         {
-            try { return Reflection.Assembly.LoadFrom(file).GetType(typeName) != null; }
+            try { return Assembly.LoadFrom(file).GetType(typeName) != null; }
             catch (Exception) { return false; }
+        }
+
+        public void Load(string assemblyName)
+        {
+            Assembly.Load(assemblyName);
         }
 
         static DomainService Create(string serviceTypeName)
         {
-            var type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(serviceTypeName)).FirstOrDefault(t => t != null)
-                ?? IO.Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.exe").Select(f => Reflection.Assembly.LoadFrom(f).GetType(serviceTypeName)).First(t => t != null);
+            var type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(serviceTypeName)).First(t => t != null && typeof(DomainService).IsAssignableFrom(t));
             return (DomainService)Activator.CreateInstance(type);
         }
 

@@ -1,0 +1,9 @@
+using MvvmSample.Services;
+
+namespace MvvmSample.ViewModels
+{
+    public class ProductListViewModel
+    {
+        public Product SelectedProduct { get; set; }
+    }
+}

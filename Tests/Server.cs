@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -14,6 +15,10 @@ namespace Tests
     {
         static Process server;
         static string config;
+        static readonly List<string> output = new List<string>();
+
+        // what the server has printed
+        public static string Output { get { lock (output) return string.Join("\n", output); } }
 
         [AssemblyInitialize]
         public static void Start(TestContext context)
@@ -21,10 +26,10 @@ namespace Tests
             var exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Web.exe");
             config = File.ReadAllText(exe + ".config");
             server = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
-            string line;
-            while ((line = server.StandardOutput.ReadLine()) != null && !line.StartsWith("Server started"))
-                Console.WriteLine(line);
-            Assert.IsNotNull(line, "the server did not start");
+            server.OutputDataReceived += (s, e) => { lock (output) output.Add(e.Data); };
+            server.BeginOutputReadLine();
+            WaitFor(() => Output.Contains("Server started"));
+            Assert.IsTrue(Output.Contains("Server started"), "the server did not start");
         }
 
         [AssemblyCleanup]

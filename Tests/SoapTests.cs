@@ -30,6 +30,8 @@ namespace Tests
             StringAssert.Contains(text.Result, "7");
             var set = Completed<AsyncCompletedEventArgs>(h => client.SetSomethingCompleted += h, () => client.SetSomethingAsync(3, new WsUser { Name = "Ann" }));
             Assert.IsNull(set.Error);
+            Server.WaitFor(() => Server.Output.Contains("SetSomething received count 3 and user Ann"));
+            StringAssert.Contains(Server.Output, "SetSomething received count 3 and user Ann");
         }
 
         [TestMethod]

@@ -1,14 +1,15 @@
 using System;
 using System.ServiceModel;
 using System.ServiceModel.Activation;
+using System.Runtime.Serialization;
 
 namespace SoapServiceExample.Web
 {
-    // The SampleAsmx web service: SOAP 1.1 messages in the namespace and with the actions and
-    // XmlSerializer formatting of an ASMX service.
+    // The SampleAsmx web service: SOAP 1.1 messages in the namespace, with the actions and in the
+    // document/literal form of an ASMX service. (Mono's XmlSerializerFormat leaves the members of a
+    // complex parameter such as myObject unread, so the data contract serializer writes the same XML.)
     [AspNetCompatibilityRequirements(RequirementsMode = AspNetCompatibilityRequirementsMode.Allowed)]
     [ServiceContract(Namespace = "http://services.sample.example/", Name = "SampleAsmxSoap")]
-    [XmlSerializerFormat]
     public class SampleAsmx
     {
         [OperationContract(Action = "http://services.sample.example/GetTime")]
@@ -30,8 +31,10 @@ namespace SoapServiceExample.Web
         }
     }
 
+    [DataContract(Namespace = "http://services.sample.example/")]
     public class WsUser
     {
+        [DataMember]
         public string Name { get; set; }
     }
 }

@@ -11,7 +11,6 @@ using Chapter17.Web.Models;
 using Chapter17.Web.Resources;
 using Chapter17.Web.Services;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
-using ServerModel = server::Chapter17.Web.Models.EmployeePresentationModel;
 
 namespace Tests
 {
@@ -70,15 +69,16 @@ namespace Tests
             var service = typeof(server::Chapter17.Web.Services.EmployeeContactService).FullName;
             Func<DateTime> contactModified = () => new server::Chapter17.Web.AdventureWorksEntities().Contacts.Single(c => c.ContactID == 1290).ModifiedDate;
             var original = host.Query(service, "GetEmployees", null).Single(e => (int)e["EmployeeID"] == 4);
+            Action<string, object> update = (member, value) =>
+            {
+                var changed = new Dictionary<string, object>(original);
+                changed[member] = value;
+                host.Submit(service, new List<Tuple<string, bool, Dictionary<string, object>, Dictionary<string, object>>> { Tuple.Create("EmployeePresentationModel", false, changed, original) });
+            };
 
-            var changed = new Dictionary<string, object>(original);
-            changed["Title"] = "Production Supervisor - WC60";
-            host.Submit(service, new List<Tuple<string, bool, Dictionary<string, object>, Dictionary<string, object>>> { Tuple.Create("EmployeePresentationModel", false, changed, original) });
+            update("Title", "Production Supervisor - WC60");
             Assert.AreEqual(new DateTime(2004, 5, 16), contactModified());
-
-            changed = new Dictionary<string, object>(original);
-            changed["Phone"] = "612-555-0199";
-            host.Submit(service, new List<Tuple<string, bool, Dictionary<string, object>, Dictionary<string, object>>> { Tuple.Create("EmployeePresentationModel", false, changed, original) });
+            update("Phone", "612-555-0199");
             Assert.AreEqual(DateTime.Today, contactModified().Date);
         }
 

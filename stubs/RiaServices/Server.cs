@@ -1,13 +1,11 @@
 // Stand-in for WCF RIA Services on the server (System.ServiceModel.DomainServices.Server and .Hosting):
 // DomainService with its ChangeSet, the operation attributes, UserBase and AuthenticationBase<T>, and the
-// hosting's part, which runs a domain service's operations for a client in the server's AppDomain.
+// hosting's part, which runs a domain service's operations for a client in the server's ASP.NET application.
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Security.Principal;
 using System.Web.Security;
 

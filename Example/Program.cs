@@ -54,8 +54,8 @@ namespace Example
 
             Console.WriteLine("== SOAP sample");
             var soap = new SampleAsmxSoapClient();
-            Wait(done => { soap.GetTimeCompleted += (s, e) => { Console.WriteLine("GetTime: {0}", e.Result); done(); }; soap.GetTimeAsync(); });
-            Wait(done => { soap.GetCoolTextCompleted += (s, e) => { Console.WriteLine("GetCoolText(7): {0}", e.Result); done(); }; soap.GetCoolTextAsync(7); });
+            Wait(done => { soap.GetTimeCompleted += (s, e) => { Console.WriteLine("GetTime: {0}", e.Error == null ? (object)e.Result : e.Error.Message); done(); }; soap.GetTimeAsync(); });
+            Wait(done => { soap.GetCoolTextCompleted += (s, e) => { Console.WriteLine("GetCoolText(7): {0}", e.Error == null ? e.Result : e.Error.Message); done(); }; soap.GetCoolTextAsync(7); });
             Wait(done => { soap.SetSomethingCompleted += (s, e) => { Console.WriteLine("SetSomething(3, Ann): {0}", e.Error == null ? "done" : e.Error.Message); done(); }; soap.SetSomethingAsync(3, new WsUser { Name = "Ann" }); });
 
             Console.WriteLine("== Employees");

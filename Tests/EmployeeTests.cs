@@ -55,31 +55,41 @@ namespace Tests
             };
             context.EmployeePresentationModels.Add(added);
             Done(context.SubmitChanges());
+            Assert.AreEqual(5, added.EmployeeID);
             var inserted = Load().Single(e => e.NationalIDNumber == "987654321");
             Assert.AreEqual(5, inserted.EmployeeID);
             Assert.AreEqual("Ann", inserted.FirstName);
+            Assert.AreEqual(inserted.ContactID, added.ContactID);
             Assert.AreNotEqual(0, inserted.ContactID);
+
+            // the inserted employee, with the keys the server gave it, is updated like any other
+            added.Phone = "100-555-0199";
+            Done(context.SubmitChanges());
+            Assert.AreEqual("100-555-0199", Load().Single(e => e.EmployeeID == 5).Phone);
         }
 
-        // the service's rule: the contact's ModifiedDate changes only when a contact field changes
+        // the service's rule: the contact's ModifiedDate changes only when a contact field changes, or when no original values came
         [TestMethod]
         public void UpdateTouchesTheContactOnlyWhenAContactFieldChanged()
         {
             var host = new DomainServiceHost();
             var service = typeof(server::Chapter17.Web.Services.EmployeeContactService).FullName;
-            Func<DateTime> contactModified = () => new server::Chapter17.Web.AdventureWorksEntities().Contacts.Single(c => c.ContactID == 1290).ModifiedDate;
-            var original = host.Query(service, "GetEmployees", null).Single(e => (int)e["EmployeeID"] == 4);
-            Action<string, object> update = (member, value) =>
+            Func<int, DateTime> contactModified = id => new server::Chapter17.Web.AdventureWorksEntities().Contacts.Single(c => c.ContactID == id).ModifiedDate;
+            Action<int, string, object, bool> update = (employeeID, member, value, sendOriginal) =>
             {
+                var original = host.Query(service, "GetEmployees", null).Single(e => (int)e["EmployeeID"] == employeeID);
                 var changed = new Dictionary<string, object>(original);
                 changed[member] = value;
-                host.Submit(service, new List<Tuple<string, bool, Dictionary<string, object>, Dictionary<string, object>>> { Tuple.Create("EmployeePresentationModel", false, changed, original) });
+                host.Submit(service, new List<Tuple<string, bool, Dictionary<string, object>, Dictionary<string, object>>> { Tuple.Create("EmployeePresentationModel", false, changed, sendOriginal ? original : null) });
             };
 
-            update("Title", "Production Supervisor - WC60");
-            Assert.AreEqual(new DateTime(2004, 5, 16), contactModified());
-            update("Phone", "612-555-0199");
-            Assert.AreEqual(DateTime.Today, contactModified().Date);
+            update(4, "Title", "Production Supervisor - WC60", true);
+            Assert.AreEqual(new DateTime(2004, 5, 16), contactModified(1290));
+            update(4, "Phone", "612-555-0199", true);
+            Assert.AreEqual(DateTime.Today, contactModified(1290).Date);
+            Assert.AreNotEqual(DateTime.Today, contactModified(1209).Date);
+            update(1, "Title", "Production Supervisor - WC60", false);
+            Assert.AreEqual(DateTime.Today, contactModified(1209).Date);
         }
 
         [TestMethod]

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows;
@@ -50,6 +51,32 @@ namespace Tests
                 "TextBlock Text=Roberto Tamburello", "TextBlock Text=Engineering Manager", "TextBlock Text=Rob Walters", "TextBlock Text=Production Technician - WC60"
             }, names);
             Assert.IsTrue(pages.All(p => p.Contains("TextBlock Height=16 Grid.Row=2 Text=Employees")));
+        }
+
+        // in a domain of its own whose client config points the report at a port where no server listens
+        [TestMethod]
+        public void AFailedLoadIsShownAndRaisesNoDataLoaded()
+        {
+            var config = Path.GetTempFileName();
+            File.WriteAllText(config, File.ReadAllText(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile).Replace(":8731/", ":8739/"));
+            var domain = AppDomain.CreateDomain("unreachable", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
+            domain.DoCallBack(LoadFromNoServer);
+            StringAssert.StartsWith((string)domain.GetData("output"), "MessageBox: ");
+            Assert.IsFalse((bool)domain.GetData("loaded"));
+            AppDomain.Unload(domain);
+        }
+
+        static void LoadFromNoServer()
+        {
+            var report = new EmployeeReport();
+            var loaded = false;
+            report.DataLoaded += (s, e) => loaded = true;
+            var output = new StringWriter();
+            Console.SetOut(output);
+            report.LoadData();
+            Server.WaitFor(() => output.ToString().Length > 0);
+            AppDomain.CurrentDomain.SetData("output", output.ToString());
+            AppDomain.CurrentDomain.SetData("loaded", loaded);
         }
 
         [TestMethod]

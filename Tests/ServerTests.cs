@@ -70,9 +70,6 @@ namespace Tests
             var binding = new NetTcpBinding(SecurityMode.None);
             var service = new DuplexChannelFactory<IScoreService>(new InstanceContext(client), binding, Server.Address("ScoreService")).CreateChannel();
             service.Register();
-            Server.WaitFor(() => client.Scores.Count >= 2);
-            CollectionAssert.AreEqual(new[] { " score: 1 - 0", " score: 1 - 1" }, client.Scores);
-            service.Register();
             Server.WaitFor(() => client.Scores.Count >= 4);
             CollectionAssert.AreEqual(new[] { " score: 1 - 0", " score: 1 - 1", " score: 1 - 2", "Game Over" }, client.Scores);
         }

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Chapter17;
 using Chapter17.Web;
@@ -19,6 +20,9 @@ namespace Tests
             Assert.AreEqual(CreateUserStatus.DuplicateUserName, Done(registration.CreateUser(ann, "other")).Value);
             var bob = new RegistrationData { UserName = "bob_0", Email = "bob0@adventure-works.com", Question = "Pet?", Answer = "Rex" };
             Assert.AreEqual(CreateUserStatus.Success, Done(registration.CreateUser(bob, "B0bsecret")).Value);
+            var users = registration.Load(registration.GetUsersQuery());
+            Server.WaitFor(() => users.IsComplete);
+            Assert.IsInstanceOfType(users.Error, typeof(NotSupportedException), "the members' details are not handed out");
 
             var authentication = new AuthenticationContext();
             Assert.IsFalse(WebContext.Current.User.IsAuthenticated);

@@ -3,7 +3,6 @@
 // needs is here; the rest throws NotSupportedException.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Web.Security;
 
 namespace Stubs
@@ -47,16 +46,6 @@ namespace Stubs
                 users[user.UserName] = Tuple.Create(user, users[user.UserName].Item2);
         }
 
-        public override MembershipUserCollection GetAllUsers(int pageIndex, int pageSize, out int totalRecords)
-        {
-            var all = new MembershipUserCollection();
-            lock (users)
-                foreach (var user in users.Values.Skip(pageIndex * pageSize).Take(pageSize))
-                    all.Add(user.Item1);
-            totalRecords = users.Count;
-            return all;
-        }
-
         public override string ApplicationName { get { return "/"; } set { throw new NotSupportedException(); } }
         public override bool EnablePasswordReset { get { throw new NotSupportedException(); } }
         public override bool EnablePasswordRetrieval { get { throw new NotSupportedException(); } }
@@ -71,6 +60,7 @@ namespace Stubs
         public override bool ChangePassword(string username, string oldPassword, string newPassword) { throw new NotSupportedException(); }
         public override bool ChangePasswordQuestionAndAnswer(string username, string password, string newPasswordQuestion, string newPasswordAnswer) { throw new NotSupportedException(); }
         public override bool DeleteUser(string username, bool deleteAllRelatedData) { throw new NotSupportedException(); }
+        public override MembershipUserCollection GetAllUsers(int pageIndex, int pageSize, out int totalRecords) { throw new NotSupportedException(); }
         public override MembershipUserCollection FindUsersByEmail(string emailToMatch, int pageIndex, int pageSize, out int totalRecords) { throw new NotSupportedException(); }
         public override MembershipUserCollection FindUsersByName(string usernameToMatch, int pageIndex, int pageSize, out int totalRecords) { throw new NotSupportedException(); }
         public override int GetNumberOfUsersOnline() { throw new NotSupportedException(); }

@@ -317,8 +317,12 @@ namespace System.ServiceModel.DomainServices.Client
             var changes = Changes().ToList();
             Run(operation, () =>
             {
-                Server.Submit(domainClient.ServiceTypeName, changes.Select(e => Tuple.Create(e.GetType().Name, e.EntityState == EntityState.New, e.Values(), e.Original)).ToList());
-                changes.ForEach(e => e.AcceptChanges());
+                var results = Server.Submit(domainClient.ServiceTypeName, changes.Select(e => Tuple.Create(e.GetType().Name, e.EntityState == EntityState.New, e.Values(), e.Original)).ToList());
+                for (int i = 0; i < changes.Count; i++)
+                {
+                    changes[i].Load(results[i]);
+                    changes[i].AcceptChanges();
+                }
             }, callback == null ? (Action)null : () => callback(operation));
             return operation;
         }

@@ -11,9 +11,13 @@ using System.Web.Security;
 
 namespace System.ServiceModel.DomainServices.Server
 {
-    public abstract class DomainService
+    public abstract class DomainService : IDisposable
     {
         public ChangeSet ChangeSet { get; internal set; }
+
+        public void Dispose() { Dispose(true); }
+
+        protected virtual void Dispose(bool disposing) { }
     }
 
     public sealed class ChangeSet
@@ -97,7 +101,7 @@ namespace System.ServiceModel.DomainServices.Hosting
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class EnableClientAccessAttribute : Attribute { }
 
-    // The hosting's part: a client's request reaches a new instance of the domain service; entities cross
+    // The hosting's part: a client's request reaches a new instance of the domain service, disposed after it; entities cross
     // as the values of their same-named properties, as serialization would carry them.
     public class DomainServiceHost : MarshalByRefObject
     {
@@ -154,33 +158,43 @@ namespace System.ServiceModel.DomainServices.Hosting
 
         public List<Dictionary<string, object>> Query(string serviceTypeName, string queryName, Dictionary<string, object> parameters)
         {
-            var service = Create(serviceTypeName);
-            var result = Call(service, service.GetType().GetMethod(queryName), parameters ?? new Dictionary<string, object>());
-            var entities = result as IEnumerable ?? (result == null ? new object[0] : new[] { result });
-            return entities.Cast<object>().Select(ToValues).ToList();
+            using (var service = Create(serviceTypeName))
+            {
+                var result = Call(service, service.GetType().GetMethod(queryName), parameters ?? new Dictionary<string, object>());
+                var entities = result as IEnumerable ?? (result == null ? new object[0] : new[] { result });
+                return entities.Cast<object>().Select(ToValues).ToList();
+            }
         }
 
         public object Invoke(string serviceTypeName, string operationName, Dictionary<string, object> parameters)
         {
-            var service = Create(serviceTypeName);
-            var result = Call(service, service.GetType().GetMethod(operationName), parameters);
-            return result is Enum ? result.ToString() : result;
+            using (var service = Create(serviceTypeName))
+            {
+                var result = Call(service, service.GetType().GetMethod(operationName), parameters);
+                return result is Enum ? result.ToString() : result;
+            }
         }
 
-        // each change: the entity's type name, whether it is new, its values and its original values
-        public void Submit(string serviceTypeName, List<Tuple<string, bool, Dictionary<string, object>, Dictionary<string, object>>> changes)
+        // each change: the entity's type name, whether it is new, its values and its original values;
+        // the values of each entity after its operation go back, as the server's keys and changes reach the client
+        public List<Dictionary<string, object>> Submit(string serviceTypeName, List<Tuple<string, bool, Dictionary<string, object>, Dictionary<string, object>>> changes)
         {
-            var service = Create(serviceTypeName);
-            service.ChangeSet = new ChangeSet();
-            foreach (var change in changes)
+            using (var service = Create(serviceTypeName))
             {
-                var method = service.GetType().GetMethods().First(m => m.IsDefined(change.Item2 ? typeof(InsertAttribute) : typeof(UpdateAttribute), false)
-                    && m.GetParameters().Single().ParameterType.Name == change.Item1);
-                var type = method.GetParameters()[0].ParameterType;
-                var entity = FromValues(change.Item3, type);
-                if (change.Item4 != null)
-                    service.ChangeSet.Originals[entity] = FromValues(change.Item4, type);
-                Call(service, method, new Dictionary<string, object> { { method.GetParameters()[0].Name, entity } });
+                service.ChangeSet = new ChangeSet();
+                var results = new List<Dictionary<string, object>>();
+                foreach (var change in changes)
+                {
+                    var method = service.GetType().GetMethods().First(m => m.IsDefined(change.Item2 ? typeof(InsertAttribute) : typeof(UpdateAttribute), false)
+                        && m.GetParameters().Single().ParameterType.Name == change.Item1);
+                    var type = method.GetParameters()[0].ParameterType;
+                    var entity = FromValues(change.Item3, type);
+                    if (change.Item4 != null)
+                        service.ChangeSet.Originals[entity] = FromValues(change.Item4, type);
+                    Call(service, method, new Dictionary<string, object> { { method.GetParameters()[0].Name, entity } });
+                    results.Add(ToValues(entity));
+                }
+                return results;
             }
         }
 

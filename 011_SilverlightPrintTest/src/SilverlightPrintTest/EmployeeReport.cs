@@ -36,6 +36,11 @@ namespace SilverlightPrintTest
 			AdventureWorksServiceClient client = new AdventureWorksServiceClient();
 			client.GetEmployeeReportDataCompleted += (s, e) =>
 			{
+				if (e.Error != null)
+				{
+					MessageBox.Show(e.Error.Message);
+					return;
+				}
 				_items = e.Result;
 				if (DataLoaded != null)
 					DataLoaded(this, EventArgs.Empty);

@@ -15,7 +15,7 @@ namespace WcfScoreDuplex
             using (System.Threading.Timer responseTimer = new System.Threading.Timer(
                 new TimerCallback(SendScore), null, 2000, 2000))
             {
-                Thread.Sleep(5000);
+                Thread.Sleep(9000);
             }
         }
 

@@ -73,7 +73,7 @@ namespace Chapter17.Web.Services
             // define the modified date for the contact based on possible
             // changes of the contact fields
             var originalEmail = ChangeSet.GetOriginal(employeePM);
-            if (originalEmail.CurrentFlag != employeePM.CurrentFlag ||
+            if (originalEmail == null || originalEmail.CurrentFlag != employeePM.CurrentFlag ||
                 originalEmail.EmailAddress != employeePM.EmailAddress ||
                 originalEmail.EmailPromotion != employeePM.EmailPromotion ||
                 originalEmail.FirstName != employeePM.FirstName ||
@@ -104,6 +104,16 @@ namespace Chapter17.Web.Services
             _context.Contacts.AddObject(contact);
             _context.Employees.AddObject(emp);
             _context.SaveChanges();
+            // hand the generated keys back to the client's entity
+            employeePM.EmployeeID = emp.EmployeeID;
+            employeePM.ContactID = emp.ContactID;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                _context.Dispose();
+            base.Dispose(disposing);
         }
     }
 }

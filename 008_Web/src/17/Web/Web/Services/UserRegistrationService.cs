@@ -1,5 +1,5 @@
+using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.ServiceModel.DomainServices.Hosting;
 using System.ServiceModel.DomainServices.Server;
 using System.Web.Security;
@@ -23,16 +23,11 @@ namespace Chapter17.Web
             return CreateUserStatus.Success;
         }
 
+        // RIA Services exposes RegistrationData through a default query; no member's details are handed out
         [Query(IsDefault = true)]
         public IEnumerable<RegistrationData> GetUsers()
         {
-            return Membership.GetAllUsers().Cast<MembershipUser>().Select(u => new RegistrationData
-            {
-                UserName = u.UserName,
-                Email = u.Email,
-                FriendlyName = u.Comment,
-                Question = u.PasswordQuestion
-            });
+            throw new NotSupportedException();
         }
     }
 }

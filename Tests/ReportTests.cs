@@ -64,6 +64,7 @@ namespace Tests
             StringAssert.StartsWith((string)domain.GetData("output"), "MessageBox: ");
             Assert.IsFalse((bool)domain.GetData("loaded"));
             AppDomain.Unload(domain);
+            File.Delete(config);
         }
 
         static void LoadFromNoServer()

@@ -11,10 +11,9 @@ namespace OutParamExample.Web
         [OperationContract]
         public string GetSomeData(int Id, out MyErrorObject myError)
         {
-            MyErrorObject me = new MyErrorObject();
-            me.Message = "A big nasty error";
+            myError = new MyErrorObject();
+            myError.Message = "A big nasty error";
 
-            myError = me;
             return string.Empty;
         }
     }

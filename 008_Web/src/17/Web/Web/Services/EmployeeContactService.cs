@@ -21,7 +21,7 @@ namespace Chapter17.Web.Services
                 .Select(e => new EmployeePresentationModel
                 {
                     BirthDate = e.BirthDate,
-                    ContactID = (int)e.ContactID,
+                    ContactID = e.ContactID,
                     CurrentFlag = e.CurrentFlag,
                     EmailAddress = e.Contact.EmailAddress,
                     EmailPromotion = e.Contact.EmailPromotion,
@@ -72,14 +72,14 @@ namespace Chapter17.Web.Services
             MapEmployee(emp, employeePM);
             // define the modified date for the contact based on possible
             // changes of the contact fields
-            var originalEmail = ChangeSet.GetOriginal(employeePM);
-            if (originalEmail == null || originalEmail.CurrentFlag != employeePM.CurrentFlag ||
-                originalEmail.EmailAddress != employeePM.EmailAddress ||
-                originalEmail.EmailPromotion != employeePM.EmailPromotion ||
-                originalEmail.FirstName != employeePM.FirstName ||
-                originalEmail.LastName != employeePM.LastName ||
-                originalEmail.NameStyle != employeePM.NameStyle ||
-                originalEmail.Phone != employeePM.Phone)
+            var originalEmployeePM = ChangeSet.GetOriginal(employeePM);
+            if (originalEmployeePM == null || originalEmployeePM.CurrentFlag != employeePM.CurrentFlag ||
+                originalEmployeePM.EmailAddress != employeePM.EmailAddress ||
+                originalEmployeePM.EmailPromotion != employeePM.EmailPromotion ||
+                originalEmployeePM.FirstName != employeePM.FirstName ||
+                originalEmployeePM.LastName != employeePM.LastName ||
+                originalEmployeePM.NameStyle != employeePM.NameStyle ||
+                originalEmployeePM.Phone != employeePM.Phone)
             {
                 emp.Contact.ModifiedDate = DateTime.Now;
             }
